@@ -1440,8 +1440,8 @@ public class wfFSTransparency : System.Windows.Forms.Form {
 			// The image is cloned to 24bpp so that later reads do not depend on the file's own
 			// format, such as an indexed GIF. The label still reports the format of the file.
 			bitmap = tmp.Clone ( new Rectangle ( 0, 0, tmp.Width, tmp.Height ), PixelFormat.Format24bppRgb );
-			// Only the part after the last backslash, the file name, is shown.
-			lImage.Text = "File: " + ofdImage.FileName.Substring ( ofdImage.FileName.LastIndexOf ( '\\' ) + 1 ) + "    Width: " + tmp.Width + "    Height: " + tmp.Height + "    " + tmp.PixelFormat;
+			// Only the file name is shown, not its folder.
+			lImage.Text = "File: " + System.IO.Path.GetFileName ( ofdImage.FileName ) + "    Width: " + tmp.Width + "    Height: " + tmp.Height + "    " + tmp.PixelFormat;
 			// Suggests power-of-two sizes that cover the loaded image, capped at 1024.
 			tbWidth.Text = nextPowerOf2 ( tmp.Width ).ToString ();
 			tbHeight.Text = nextPowerOf2 ( tmp.Height ).ToString ();
