@@ -60,6 +60,10 @@ public class wfFSTransparencyTests {
 	// Calls a handler of the main window and answers each window that it opens with the next
 	// step, from the message loop. A window that no step is left for fails the call.
 	private void Run ( string handler, params Action<Form>[] steps ) {
+		Run ( () => Invoke ( form, handler ), steps );
+	}
+
+	private void Run ( MethodInvoker call, params Action<Form>[] steps ) {
 		Queue<Action<Form>> queue = new Queue<Action<Form>> ( steps );
 		Exception error = null;
 		Form answered = null;
@@ -87,7 +91,7 @@ public class wfFSTransparencyTests {
 			} );
 		};
 		answerer.Start ();
-		Invoke ( form, handler );
+		call ();
 		answerer.Stop ();
 		if ( error != null )
 			throw error;
@@ -186,20 +190,12 @@ public class wfFSTransparencyTests {
 	public void Start_OpensWindowWithIconButtonImagesAndLuminanceGroup () {
 		wfFSTransparency first = form;
 		bool[] seen = null;
-		System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer ();
-		closer.Interval = 300;
-		closer.Tick += delegate {
-			foreach ( Form f in Application.OpenForms )
-				if ( f is wfFSTransparency && f != first && seen == null ) {
-					form = (wfFSTransparency) f;
-					seen = new bool[] { form.Icon != null, Field<Button> ( "bEyedropper" ).Image != null, Field<Button> ( "bTransparentEyedropper" ).Image != null,
-						Field<GroupBox> ( "gbLuminance" ).Visible, Field<GroupBox> ( "gbColorMask" ).Visible, Field<GroupBox> ( "gbColorProximity" ).Visible };
-					f.BeginInvoke ( (MethodInvoker) f.Close );
-				}
-		};
-		closer.Start ();
-		typeof ( wfFSTransparency ).GetMethod ( "Main", BindingFlags.NonPublic | BindingFlags.Static ).Invoke ( null, null );
-		closer.Dispose ();
+		Run ( () => typeof ( wfFSTransparency ).GetMethod ( "Main", BindingFlags.NonPublic | BindingFlags.Static ).Invoke ( null, null ), window => {
+			form = (wfFSTransparency) window;
+			seen = new bool[] { form.Icon != null, Field<Button> ( "bEyedropper" ).Image != null, Field<Button> ( "bTransparentEyedropper" ).Image != null,
+				Field<GroupBox> ( "gbLuminance" ).Visible, Field<GroupBox> ( "gbColorMask" ).Visible, Field<GroupBox> ( "gbColorProximity" ).Visible };
+			window.Close ();
+		} );
 		first.Dispose ();
 		Assert.AreEqual ( new bool[] { true, true, true, true, false, false }, seen );
 	}
