@@ -1072,6 +1072,7 @@ public class wfFSTransparency : System.Windows.Forms.Form {
 			pen.Color = paletteForm.Palette.Entries[i];
 			e.Graphics.DrawLine ( pen, i, pbPalette.ClientSize.Height / 2, i, pbPalette.ClientSize.Height - 1 );
 		}
+		pen.Dispose ();
 	}
 
 	private void pbBackgroundColor_Click ( object sender, System.EventArgs e ) {
@@ -1116,9 +1117,18 @@ public class wfFSTransparency : System.Windows.Forms.Form {
 			opaqueAlpha = 255;
 			tbOpaqueAlpha.Text = opaqueAlpha.ToString ();
 		}
+		// The alpha is written as a byte, so Highest is kept in 1..255 and Lowest at 0 or more.
+		if ( opaqueAlpha < 1 || opaqueAlpha > 255 ) {
+			opaqueAlpha = opaqueAlpha < 1 ? 1 : 255;
+			tbOpaqueAlpha.Text = opaqueAlpha.ToString ();
+		}
 		try {
 			transparentAlpha = Convert.ToInt32 ( tbTransparentAlpha.Text );
 		} catch {
+			transparentAlpha = 0;
+			tbTransparentAlpha.Text = transparentAlpha.ToString ();
+		}
+		if ( transparentAlpha < 0 ) {
 			transparentAlpha = 0;
 			tbTransparentAlpha.Text = transparentAlpha.ToString ();
 		}
@@ -1161,6 +1171,12 @@ public class wfFSTransparency : System.Windows.Forms.Form {
 			tbColorRange.Text = colorRange.ToString ();
 		}
 
+		// The bitmaps of the last Generate are released; a scaledBitmap that is the loaded bitmap
+		// itself is kept.
+		if ( scaledBitmap != null && scaledBitmap != bitmap )
+			scaledBitmap.Dispose ();
+		if ( textureBitmap != null )
+			textureBitmap.Dispose ();
 		if ( cbScaleTexture.Checked ) {
 			int scaledWidth, scaledHeight, size;
 			try {
@@ -1251,7 +1267,9 @@ public class wfFSTransparency : System.Windows.Forms.Form {
 		if ( rbSolidColor.Checked ) {
 			// The palette comes from a throwaway indexed bitmap because a ColorPalette is obtained
 			// from an image rather than constructed directly.
-			System.Drawing.Imaging.ColorPalette palette = new Bitmap ( 1, 1, PixelFormat.Format8bppIndexed ).Palette;
+			Bitmap paletteBitmap = new Bitmap ( 1, 1, PixelFormat.Format8bppIndexed );
+			System.Drawing.Imaging.ColorPalette palette = paletteBitmap.Palette;
+			paletteBitmap.Dispose ();
 			for ( i = 0; i < 256; i++ ) {
 				// Entry i has alpha i, so each stored pixel index is also its alpha, and every
 				// entry shares the single texture colour.
@@ -1437,6 +1455,8 @@ public class wfFSTransparency : System.Windows.Forms.Form {
 				MessageBox.Show("Error loading image from file " + ofdImage.FileName + ".","Image Error",MessageBoxButtons.OK,MessageBoxIcon.Stop);
 				return;
 			}
+			if ( bitmap != null )
+				bitmap.Dispose ();
 			// The image is cloned to 24bpp so that later reads do not depend on the file's own
 			// format, such as an indexed GIF. The label still reports the format of the file.
 			bitmap = tmp.Clone ( new Rectangle ( 0, 0, tmp.Width, tmp.Height ), PixelFormat.Format24bppRgb );
@@ -1445,6 +1465,8 @@ public class wfFSTransparency : System.Windows.Forms.Form {
 			// Suggests power-of-two sizes that cover the loaded image, capped at 1024.
 			tbWidth.Text = nextPowerOf2 ( tmp.Width ).ToString ();
 			tbHeight.Text = nextPowerOf2 ( tmp.Height ).ToString ();
+			// The file's own bitmap is released so that the file is not held open.
+			tmp.Dispose ();
 			pbImage.Invalidate ();
 		}
 	}
