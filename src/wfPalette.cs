@@ -150,7 +150,9 @@ public class wfPalette : System.Windows.Forms.Form {
 		Color c0 = pbTransparentColor.BackColor;
 		Color c1 = pbOpaqueColor.BackColor;
 		int i;
-		palette = new Bitmap ( 1, 1, PixelFormat.Format8bppIndexed ).Palette;
+		Bitmap paletteBitmap = new Bitmap ( 1, 1, PixelFormat.Format8bppIndexed );
+		palette = paletteBitmap.Palette;
+		paletteBitmap.Dispose ();
 		for ( i = 0; i < 256; i++ ) {
 			palette.Entries[i] = Color.FromArgb ( i, c0.R + ( c1.R - c0.R ) * i / 255, c0.G + ( c1.G - c0.G ) * i / 255, c0.B + ( c1.B - c0.B ) * i / 255 );
 		}
