@@ -1105,8 +1105,8 @@ public class wfFSTransparency : System.Windows.Forms.Form {
 			transparentLuminance = 0;
 			tbTransparentLuminance.Text = transparentLuminance.ToString ();
 		}
-		// The luminance band must have a width of at least 1, or the division at line 1198 would
-		// be by zero.
+		// The luminance band must have a width of at least 1, or the division that stretches it
+		// would be by zero.
 		if ( transparentLuminance >= opaqueLuminance ) {
 			transparentLuminance = opaqueLuminance - 1;
 			tbTransparentLuminance.Text = transparentLuminance.ToString ();
