@@ -1305,13 +1305,13 @@ public class wfFSTransparency : System.Windows.Forms.Form {
 		if ( cbAutosizeImage.Checked ) {
 			// image must be resized
 			if ( bitmap.Width > bitmap.Height ) {
-				f = (float) pbImage.ClientSize.Width / (float) bitmap.Width;
+				f = (float) pbImage.ClientSize.Width / bitmap.Width;
 				x = 0;
 				y = (int) ( ( pbImage.ClientSize.Height - f * bitmap.Height ) / 2 );
 				width = pbImage.ClientSize.Width;
 				height = (int) ( f * bitmap.Height );
 			} else {
-				f = (float) pbImage.ClientSize.Height / (float) bitmap.Height;
+				f = (float) pbImage.ClientSize.Height / bitmap.Height;
 				x = (int) ( ( pbImage.ClientSize.Width - f * bitmap.Width ) / 2 );
 				y = 0;
 				width = (int) ( f * bitmap.Width );
@@ -1406,13 +1406,13 @@ public class wfFSTransparency : System.Windows.Forms.Form {
 		if ( cbAutosizeTexture.Checked ) {
 			// image must be resized
 			if ( textureBitmap.Width > textureBitmap.Height ) {
-				f = (float) pbTexture.ClientSize.Width / (float) textureBitmap.Width;
+				f = (float) pbTexture.ClientSize.Width / textureBitmap.Width;
 				x = 0;
 				y = (int) ( ( pbTexture.ClientSize.Height - f * textureBitmap.Height ) / 2 );
 				width = pbTexture.ClientSize.Width;
 				height = (int) ( f * textureBitmap.Height );
 			} else {
-				f = (float) pbTexture.ClientSize.Height / (float) textureBitmap.Height;
+				f = (float) pbTexture.ClientSize.Height / textureBitmap.Height;
 				x = (int) ( ( pbTexture.ClientSize.Width - f * textureBitmap.Width ) / 2 );
 				y = 0;
 				width = (int) ( f * textureBitmap.Width );
