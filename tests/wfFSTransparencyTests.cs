@@ -1,4 +1,4 @@
-// The jobs of ../shared/JOBS.md, run through the main window as Main builds it: its controls are
+// The program's jobs, run through the main window as Main builds it: its controls are
 // set and its private handlers called by reflection, as a user's clicks would, and the modal
 // dialogs that a job opens are answered from a Timer, as a user would answer them.
 using System;
